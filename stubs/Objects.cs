@@ -100,7 +100,7 @@ namespace UnityEngine {
 	
 	// A box centred on the object, for contacts.
 	public class Collider2D : Component {
-		public Vector2 size = new Vector2(1, 1);
+		public Vector2 size;
 	}
 	
 	public class Collision2D {
