@@ -88,8 +88,8 @@ public class footballControls : MonoBehaviour
 			isGamePaused = true;
 		}
 		// Play stays frozen until a Wait coroutine sets waitFlag, giving the "get ready" banner 2
-		// seconds after a difficulty is chosen.
-		if (!waitFlag && mMovement.difficultySelected)
+		// seconds after a difficulty is chosen; half time starts its own Wait(3f) below.
+		if (!waitFlag && mMovement.difficultySelected && round == 0)
 		{
 			StartCoroutine(Wait(2f));
 		}
@@ -178,17 +178,17 @@ public class footballControls : MonoBehaviour
 					GetComponent<Rigidbody2D>().velocity = new Vector2(x8 = footballSpeedX, GetComponent<Rigidbody2D>().velocity.y);
 				}
 			}
-			// Speeds above twice the base are set to footballSpeedX * 2, which is 8 with the
-			// defaults; line 173 does the same for y with 3.
+			// Speeds above twice the base are set to footballSpeedX * 2 in their own direction,
+			// which is ±8 with the defaults; the next check does the same for y with ±3.
 			if (!(Mathf.Abs(GetComponent<Rigidbody2D>().velocity.x) <= footballSpeedX * 2f))
 			{
 				float x9;
-				GetComponent<Rigidbody2D>().velocity = new Vector2(x9 = footballSpeedX * 2f, GetComponent<Rigidbody2D>().velocity.y);
+				GetComponent<Rigidbody2D>().velocity = new Vector2(x9 = Mathf.Sign(GetComponent<Rigidbody2D>().velocity.x) * footballSpeedX * 2f, GetComponent<Rigidbody2D>().velocity.y);
 			}
 			if (!(Mathf.Abs(GetComponent<Rigidbody2D>().velocity.y) <= footballSpeedY * 2f))
 			{
 				float x10;
-				GetComponent<Rigidbody2D>().velocity = new Vector2(GetComponent<Rigidbody2D>().velocity.x, x10 = footballSpeedY * 2f);
+				GetComponent<Rigidbody2D>().velocity = new Vector2(GetComponent<Rigidbody2D>().velocity.x, x10 = Mathf.Sign(GetComponent<Rigidbody2D>().velocity.y) * footballSpeedY * 2f);
 			}
 			// Past x = -6.2 scores for messi and past +6.2 for ronaldo. flag blocks repeat
 			// counting while the ball is still beyond the line, until ResetBall clears it.

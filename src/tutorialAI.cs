@@ -366,25 +366,25 @@ public class tutorialAI : UnityEngine.MonoBehaviour
                     this.football.rigidbody2D.velocity = velocity;
                 }
             }
-            // The cap always writes a positive value. A leftward speed beyond twice footballSpeedX
-            // (for example -10) becomes +8, so the ball reverses direction.
+            // The cap keeps the direction: a leftward speed beyond twice footballSpeedX (for
+            // example -10) becomes -8.
             if (!(UnityEngine.Mathf.Abs(this.football.rigidbody2D.velocity.x) <= (this.footballSpeedX 
                             * 2)))
             {
                 float x;
                 UnityEngine.Vector2 velocity = this.football.rigidbody2D.velocity;
-                x = this.footballSpeedX * 2;
+                x = UnityEngine.Mathf.Sign(velocity.x) * this.footballSpeedX * 2;
                 velocity.x = x;
                 this.football.rigidbody2D.velocity = velocity;
             }
-            // The vertical cap likewise writes +2*footballSpeedY. A downward speed below -3 would
-            // flip to +3, but the down kick of exactly -3 is left unchanged.
+            // The vertical cap likewise writes ±2*footballSpeedY: a downward speed below -3 becomes
+            // -3, and the down kick of exactly -3 is left unchanged.
             if (!(UnityEngine.Mathf.Abs(this.football.rigidbody2D.velocity.y) <= (this.footballSpeedY 
                             * 2)))
             {
                 float y;
                 UnityEngine.Vector2 velocity = this.football.rigidbody2D.velocity;
-                y = this.footballSpeedY * 2;
+                y = UnityEngine.Mathf.Sign(velocity.y) * this.footballSpeedY * 2;
                 velocity.y = y;
                 this.football.rigidbody2D.velocity = velocity;
             }

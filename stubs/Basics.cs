@@ -67,5 +67,10 @@ namespace UnityEngine {
 		public static float Abs(float f) {
 			return System.Math.Abs(f);
 		}
+		
+		// 1 for zero or more, else -1.
+		public static float Sign(float f) {
+			return f >= 0 ? 1 : -1;
+		}
 	}
 }

@@ -30,6 +30,7 @@ public class MatchRuleTests : Game
 	[InlineData(3, 0, 4, 0)]
 	[InlineData(10, 0, 8, 0)]
 	[InlineData(0, 5, 0, 3)]
+	[InlineData(-10, -5, -8, -3)]
 	public void BallSpeedIsKeptWithinItsLimits(float vx, float vy, float keptX, float keptY) {
 		Match(beginner);
 		Place("football", 0, 0, vx, vy);
