@@ -98,14 +98,12 @@ public class footballControls : MonoBehaviour
 		if (!waitFlag || !mMovement.difficultySelected)
 		{
 			isPaused = true;
-			float x;
-			GameObject.Find("timer").transform.position = new Vector3(x = -10f, GameObject.Find("timer").transform.position.y, GameObject.Find("timer").transform.position.z);
+			GameObject.Find("timer").transform.position = new Vector3(-10f, GameObject.Find("timer").transform.position.y, GameObject.Find("timer").transform.position.z);
 		}
 		else
 		{
 			isPaused = false;
-			float x2;
-			GameObject.Find("timer").transform.position = new Vector3(x2 = -1f, GameObject.Find("timer").transform.position.y, GameObject.Find("timer").transform.position.z);
+			GameObject.Find("timer").transform.position = new Vector3(-1f, GameObject.Find("timer").transform.position.y, GameObject.Find("timer").transform.position.z);
 		}
 		// End of the first half: restart the clock, move to round 1, recentre the ball (relaunched
 		// after 3 s) and clear waitFlag so the "HALF TIME" banner shows for 3 s.
@@ -123,14 +121,10 @@ public class footballControls : MonoBehaviour
 		if (!(timer >= 1f) && round == 1)
 		{
 			isEnded = true;
-			float x3;
-			transform.position = new Vector3(x3 = 0f, transform.position.y, transform.position.z);
-			float x4;
-			transform.position = new Vector3(transform.position.x, x4 = 0f, transform.position.z);
-			float x5;
-			GetComponent<Rigidbody2D>().velocity = new Vector2(x5 = 0f, GetComponent<Rigidbody2D>().velocity.y);
-			float x6;
-			GetComponent<Rigidbody2D>().velocity = new Vector2(GetComponent<Rigidbody2D>().velocity.x, x6 = 0f);
+			transform.position = new Vector3(0f, transform.position.y, transform.position.z);
+			transform.position = new Vector3(transform.position.x, 0f, transform.position.z);
+			GetComponent<Rigidbody2D>().velocity = new Vector2(0f, GetComponent<Rigidbody2D>().velocity.y);
+			GetComponent<Rigidbody2D>().velocity = new Vector2(GetComponent<Rigidbody2D>().velocity.x, 0f);
 			GetComponent<Rigidbody2D>().angularVelocity = 0f;
 			// isDone makes the banner position reset only once, not every frame after the match
 			// ends.
@@ -165,8 +159,7 @@ public class footballControls : MonoBehaviour
 			{
 				if (!(GetComponent<Rigidbody2D>().velocity.x >= 0f))
 				{
-					float x7;
-					GetComponent<Rigidbody2D>().velocity = new Vector2(x7 = 0f - footballSpeedX, GetComponent<Rigidbody2D>().velocity.y);
+					GetComponent<Rigidbody2D>().velocity = new Vector2(0f - footballSpeedX, GetComponent<Rigidbody2D>().velocity.y);
 				}
 			}
 			// Same rule for the rightward direction: vx = 3 becomes 4.
@@ -174,21 +167,18 @@ public class footballControls : MonoBehaviour
 			{
 				if (!(GetComponent<Rigidbody2D>().velocity.x >= footballSpeedX))
 				{
-					float x8;
-					GetComponent<Rigidbody2D>().velocity = new Vector2(x8 = footballSpeedX, GetComponent<Rigidbody2D>().velocity.y);
+					GetComponent<Rigidbody2D>().velocity = new Vector2(footballSpeedX, GetComponent<Rigidbody2D>().velocity.y);
 				}
 			}
 			// Speeds above twice the base are set to footballSpeedX * 2 in their own direction,
 			// which is ±8 with the defaults; the next check does the same for y with ±3.
 			if (!(Mathf.Abs(GetComponent<Rigidbody2D>().velocity.x) <= footballSpeedX * 2f))
 			{
-				float x9;
-				GetComponent<Rigidbody2D>().velocity = new Vector2(x9 = Mathf.Sign(GetComponent<Rigidbody2D>().velocity.x) * footballSpeedX * 2f, GetComponent<Rigidbody2D>().velocity.y);
+				GetComponent<Rigidbody2D>().velocity = new Vector2(Mathf.Sign(GetComponent<Rigidbody2D>().velocity.x) * footballSpeedX * 2f, GetComponent<Rigidbody2D>().velocity.y);
 			}
 			if (!(Mathf.Abs(GetComponent<Rigidbody2D>().velocity.y) <= footballSpeedY * 2f))
 			{
-				float x10;
-				GetComponent<Rigidbody2D>().velocity = new Vector2(GetComponent<Rigidbody2D>().velocity.x, x10 = Mathf.Sign(GetComponent<Rigidbody2D>().velocity.y) * footballSpeedY * 2f);
+				GetComponent<Rigidbody2D>().velocity = new Vector2(GetComponent<Rigidbody2D>().velocity.x, Mathf.Sign(GetComponent<Rigidbody2D>().velocity.y) * footballSpeedY * 2f);
 			}
 			// Past x = -6.2 scores for messi and past +6.2 for ronaldo. flag blocks repeat
 			// counting while the ball is still beyond the line, until ResetBall clears it.
@@ -213,23 +203,18 @@ public class footballControls : MonoBehaviour
 
 	public virtual void LaunchBall()
 	{
-		float num = default(float);
 		// The int overload of Random.Range excludes its maximum, so num is always 1 or 2 and one
 		// of the branches always runs.
-		num = UnityEngine.Random.Range(1, 3);
+		float num = UnityEngine.Random.Range(1, 3);
 		if (num == 1f)
 		{
-			float x;
-			GetComponent<Rigidbody2D>().velocity = new Vector2(x = footballSpeedX, GetComponent<Rigidbody2D>().velocity.y);
-			int x2;
-			GetComponent<Rigidbody2D>().velocity = new Vector2(GetComponent<Rigidbody2D>().velocity.x, x2 = 0);
+			GetComponent<Rigidbody2D>().velocity = new Vector2(footballSpeedX, GetComponent<Rigidbody2D>().velocity.y);
+			GetComponent<Rigidbody2D>().velocity = new Vector2(GetComponent<Rigidbody2D>().velocity.x, 0);
 		}
 		else if (num == 2f)
 		{
-			float x3;
-			GetComponent<Rigidbody2D>().velocity = new Vector2(x3 = 0f - footballSpeedX, GetComponent<Rigidbody2D>().velocity.y);
-			int x4;
-			GetComponent<Rigidbody2D>().velocity = new Vector2(GetComponent<Rigidbody2D>().velocity.x, x4 = 0);
+			GetComponent<Rigidbody2D>().velocity = new Vector2(0f - footballSpeedX, GetComponent<Rigidbody2D>().velocity.y);
+			GetComponent<Rigidbody2D>().velocity = new Vector2(GetComponent<Rigidbody2D>().velocity.x, 0);
 		}
 		// The spin is visual only; ResetBall zeroes angularVelocity before each relaunch.
 		GetComponent<Rigidbody2D>().AddTorque(20f);
@@ -242,25 +227,13 @@ public class footballControls : MonoBehaviour
 	public virtual IEnumerator ResetBall(float time1, float time2)
 	{
 		yield return new WaitForSeconds(time1);
-		int x;
-		float x2;
-		transform.position = new Vector3(x2 = x = 0, transform.position.y, transform.position.z);
-		int x3;
-		float x4;
-		transform.position = new Vector3(transform.position.x, x4 = x3 = 0, transform.position.z);
-		int x5;
-		float x6;
-		GetComponent<Rigidbody2D>().velocity = new Vector2(x6 = x5 = 0, GetComponent<Rigidbody2D>().velocity.y);
-		int x7;
-		float x8;
-		GetComponent<Rigidbody2D>().velocity = new Vector2(GetComponent<Rigidbody2D>().velocity.x, x8 = x7 = 0);
+		transform.position = new Vector3(0f, transform.position.y, transform.position.z);
+		transform.position = new Vector3(transform.position.x, 0f, transform.position.z);
+		GetComponent<Rigidbody2D>().velocity = new Vector2(0f, GetComponent<Rigidbody2D>().velocity.y);
+		GetComponent<Rigidbody2D>().velocity = new Vector2(GetComponent<Rigidbody2D>().velocity.x, 0f);
 		GetComponent<Rigidbody2D>().angularVelocity = 0f;
-		int x9;
-		float x10;
-		GameObject.Find("ronaldo").transform.position = new Vector3(GameObject.Find("ronaldo").transform.position.x, x10 = x9 = 0, GameObject.Find("ronaldo").transform.position.z);
-		int x11;
-		float x12;
-		GameObject.Find("messi").transform.position = new Vector3(GameObject.Find("messi").transform.position.x, x12 = x11 = 0, GameObject.Find("messi").transform.position.z);
+		GameObject.Find("ronaldo").transform.position = new Vector3(GameObject.Find("ronaldo").transform.position.x, 0f, GameObject.Find("ronaldo").transform.position.z);
+		GameObject.Find("messi").transform.position = new Vector3(GameObject.Find("messi").transform.position.x, 0f, GameObject.Find("messi").transform.position.z);
 		yield return new WaitForSeconds(time2);
 		LaunchBall();
 		flag = false;
@@ -275,12 +248,8 @@ public class footballControls : MonoBehaviour
 		if (col.collider.name == "leftBoundary" || col.collider.name == "rightBoundary")
 		{
 			yield return new WaitForSeconds(0.1f);
-			int x;
-			float x2;
-			GetComponent<Rigidbody2D>().velocity = new Vector2(x2 = x = 0, GetComponent<Rigidbody2D>().velocity.y);
-			int x3;
-			float x4;
-			GetComponent<Rigidbody2D>().velocity = new Vector2(GetComponent<Rigidbody2D>().velocity.x, x4 = x3 = 0);
+			GetComponent<Rigidbody2D>().velocity = new Vector2(0f, GetComponent<Rigidbody2D>().velocity.y);
+			GetComponent<Rigidbody2D>().velocity = new Vector2(GetComponent<Rigidbody2D>().velocity.x, 0f);
 		}
 		if (col.collider.name == "ronaldo" || col.collider.name == "messi")
 		{
@@ -310,7 +279,7 @@ public class footballControls : MonoBehaviour
 				else
 				{
 					skin.label.alignment = TextAnchor.MiddleCenter;
-					GUI.Label(new Rect(Screen.width / 2 - Screen.width / 8, 0f, Screen.width / 4, Screen.height / 10), Convert.ToString(string.Empty) + seconds);
+					GUI.Label(new Rect(Screen.width / 2 - Screen.width / 8, 0f, Screen.width / 4, Screen.height / 10), string.Empty + seconds);
 				}
 			}
 			else
@@ -340,8 +309,8 @@ public class footballControls : MonoBehaviour
 			}
 			skin.label.fontSize = Screen.width / 27;
 			skin.label.alignment = TextAnchor.MiddleCenter;
-			GUI.Label(new Rect(Screen.width / 4, Screen.height - Screen.height / 10, Screen.width / 10, Screen.height / 10), Convert.ToString(string.Empty) + ronaldoGoals);
-			GUI.Label(new Rect(Screen.width * 3 / 4.5f, Screen.height - Screen.height / 10, Screen.width / 10, Screen.height / 10), Convert.ToString(string.Empty) + messiGoals);
+			GUI.Label(new Rect(Screen.width / 4, Screen.height - Screen.height / 10, Screen.width / 10, Screen.height / 10), string.Empty + ronaldoGoals);
+			GUI.Label(new Rect(Screen.width * 3 / 4.5f, Screen.height - Screen.height / 10, Screen.width / 10, Screen.height / 10), string.Empty + messiGoals);
 			if (isEnded)
 			{
 				if (ronaldoGoals > messiGoals)
@@ -370,8 +339,7 @@ public class footballControls : MonoBehaviour
 				{
 					Application.LoadLevel("menu");
 				}
-				float x;
-				GameObject.Find("ads").transform.position = new Vector3(x = 100f, GameObject.Find("ads").transform.position.y, GameObject.Find("ads").transform.position.z);
+				GameObject.Find("ads").transform.position = new Vector3(100f, GameObject.Find("ads").transform.position.y, GameObject.Find("ads").transform.position.z);
 			}
 		}
 		if (isGamePaused)
