@@ -36,10 +36,10 @@ public class splash : UnityEngine.MonoBehaviour
         this.text = "LOGITASH";
         this.skin.label.fontSize = (UnityEngine.Screen.width / 15);
         this.skin.label.alignment = UnityEngine.TextAnchor.MiddleLeft;
-        UnityEngine.GUI.Box(new UnityEngine.Rect(((float)(-4)), ((float)((UnityEngine.Screen.height / 2) 
-                            - (UnityEngine.Screen.height / 8))), ((float)((UnityEngine.Screen.width + 8))), ((float)((UnityEngine.Screen.height / 4)))), "");
-        UnityEngine.GUI.Label(new UnityEngine.Rect(this.textPosX, ((float)((UnityEngine.Screen.height / 2) 
-                            - (UnityEngine.Screen.height / 6))), ((float)((UnityEngine.Screen.width / 2))), ((float)((UnityEngine.Screen.height / 3)))), this.text);
+        UnityEngine.GUI.Box(new UnityEngine.Rect(-4, (UnityEngine.Screen.height / 2) 
+                            - (UnityEngine.Screen.height / 8), (UnityEngine.Screen.width + 8), (UnityEngine.Screen.height / 4)), "");
+        UnityEngine.GUI.Label(new UnityEngine.Rect(this.textPosX, (UnityEngine.Screen.height / 2) 
+                            - (UnityEngine.Screen.height / 6), (UnityEngine.Screen.width / 2), (UnityEngine.Screen.height / 3)), this.text);
         // Moves the label by a whole-pixel step each OnGUI call, so speed depends on how often
         // OnGUI runs. With integer division, a screen under 210 pixels wide gives a step of 0 and
         // the text stays still. At 1050 pixels the step is 5.

@@ -445,10 +445,10 @@ public class tutorialAI : UnityEngine.MonoBehaviour
             this.text = "TUTORIAL";
             this.skin.label.fontSize = (UnityEngine.Screen.width / 15);
             this.skin.label.alignment = UnityEngine.TextAnchor.MiddleLeft;
-            UnityEngine.GUI.Box(new UnityEngine.Rect(((float)(-4)), ((float)((UnityEngine.Screen.height / 2) 
-                                - (UnityEngine.Screen.height / 8))), ((float)((UnityEngine.Screen.width + 8))), ((float)((UnityEngine.Screen.height / 4)))), "");
-            UnityEngine.GUI.Label(new UnityEngine.Rect(this.textPosX, ((float)((UnityEngine.Screen.height / 2) 
-                                - (UnityEngine.Screen.height / 6))), ((float)((UnityEngine.Screen.width / 2))), ((float)((UnityEngine.Screen.height / 3)))), this.text);
+            UnityEngine.GUI.Box(new UnityEngine.Rect(-4, (UnityEngine.Screen.height / 2) 
+                                - (UnityEngine.Screen.height / 8), (UnityEngine.Screen.width + 8), (UnityEngine.Screen.height / 4)), "");
+            UnityEngine.GUI.Label(new UnityEngine.Rect(this.textPosX, (UnityEngine.Screen.height / 2) 
+                                - (UnityEngine.Screen.height / 6), (UnityEngine.Screen.width / 2), (UnityEngine.Screen.height / 3)), this.text);
             // Same per-call pixel step as the splash screen: width/210 in whole pixels, which is 0
             // below 210 pixels.
             this.textPosX = this.textPosX + (UnityEngine.Screen.width / 210);
@@ -458,9 +458,9 @@ public class tutorialAI : UnityEngine.MonoBehaviour
             // The square Next button is sized from the screen width in both dimensions and placed
             // at the bottom centre. Pressing it skips ahead whether or not the lesson was
             // completed.
-            if (UnityEngine.GUI.Button(new UnityEngine.Rect(((float)((UnityEngine.Screen.width / 2) 
-                                    - (UnityEngine.Screen.width / 20))), ((float)((UnityEngine.Screen.height 
-                                    - (UnityEngine.Screen.width / 10)))), ((float)((UnityEngine.Screen.width / 10))), ((float)((UnityEngine.Screen.width / 10)))), this.next))
+            if (UnityEngine.GUI.Button(new UnityEngine.Rect((UnityEngine.Screen.width / 2) 
+                                    - (UnityEngine.Screen.width / 20), (UnityEngine.Screen.height 
+                                    - (UnityEngine.Screen.width / 10)), (UnityEngine.Screen.width / 10), (UnityEngine.Screen.width / 10)), this.next))
             {
                 // The step is changed in OnGUI, and Update reads the new value on the next frame.
                 // Moving past step 4 triggers the "main" load there.
@@ -469,14 +469,14 @@ public class tutorialAI : UnityEngine.MonoBehaviour
             if ((this.step == 0))
             {
                 this.skin.box.fontSize = (UnityEngine.Screen.width / 30);
-                UnityEngine.GUI.Box(new UnityEngine.Rect(((float)0), ((float)0), ((float)((UnityEngine.Screen.width / 2))), ((float)((UnityEngine.Screen.height / 2)))), "Tap in this part of screen to move upwards");
+                UnityEngine.GUI.Box(new UnityEngine.Rect(0, 0, (UnityEngine.Screen.width / 2), (UnityEngine.Screen.height / 2)), "Tap in this part of screen to move upwards");
             }
             else
             {
                 if ((this.step == 1))
                 {
                     this.skin.box.fontSize = (UnityEngine.Screen.width / 30);
-                    UnityEngine.GUI.Box(new UnityEngine.Rect(((float)0), ((float)(UnityEngine.Screen.height / 2)), ((float)((UnityEngine.Screen.width / 2))), ((float)((UnityEngine.Screen.height / 2)))), "Tap in this part of screen to move downwards");
+                    UnityEngine.GUI.Box(new UnityEngine.Rect(0, UnityEngine.Screen.height / 2, (UnityEngine.Screen.width / 2), (UnityEngine.Screen.height / 2)), "Tap in this part of screen to move downwards");
                 }
                 else
                 {
@@ -485,23 +485,23 @@ public class tutorialAI : UnityEngine.MonoBehaviour
                         this.skin.box.fontSize = (UnityEngine.Screen.width / 30);
                         // GUI rects are measured from the top. The top third drawn here is the
                         // same area as the touch zone of y at least 2/3 in Update.
-                        UnityEngine.GUI.Box(new UnityEngine.Rect(((float)(UnityEngine.Screen.width / 2)), ((float)0), ((float)((UnityEngine.Screen.width / 2))), ((float)((UnityEngine.Screen.height / 3)))), "Tap in this part of screen to kick in upward direction");
+                        UnityEngine.GUI.Box(new UnityEngine.Rect(UnityEngine.Screen.width / 2, 0, (UnityEngine.Screen.width / 2), (UnityEngine.Screen.height / 3)), "Tap in this part of screen to kick in upward direction");
                     }
                     else
                     {
                         if ((this.step == 3))
                         {
                             this.skin.box.fontSize = (UnityEngine.Screen.width / 30);
-                            UnityEngine.GUI.Box(new UnityEngine.Rect(((float)(UnityEngine.Screen.width / 2)), ((float)(UnityEngine.Screen.height / 3)), ((float)((UnityEngine.Screen.width / 2))), ((float)((UnityEngine.Screen.height / 3)))), "Tap in this part of screen to kick in straight direction");
+                            UnityEngine.GUI.Box(new UnityEngine.Rect(UnityEngine.Screen.width / 2, UnityEngine.Screen.height / 3, (UnityEngine.Screen.width / 2), (UnityEngine.Screen.height / 3)), "Tap in this part of screen to kick in straight direction");
                         }
                         else
                         {
                             if ((this.step == 4))
                             {
                                 this.skin.box.fontSize = (UnityEngine.Screen.width / 30);
-                                UnityEngine.GUI.Box(new UnityEngine.Rect(((float)(UnityEngine.Screen.width / 2)), ((float)((UnityEngine.Screen.height 
+                                UnityEngine.GUI.Box(new UnityEngine.Rect(UnityEngine.Screen.width / 2, (UnityEngine.Screen.height 
                                                     / 3) 
-                                                    * 2)), ((float)((UnityEngine.Screen.width / 2))), ((float)((UnityEngine.Screen.height / 3)))), "Tap in this part of screen to kick in downward direction");
+                                                    * 2, (UnityEngine.Screen.width / 2), (UnityEngine.Screen.height / 3)), "Tap in this part of screen to kick in downward direction");
                             }
                         }
                     }
